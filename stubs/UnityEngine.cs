@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -19,7 +20,6 @@ namespace UnityEngine {
 			GameObject copy = new GameObject (original.name + "(Clone)");
 			copy.tag = original.tag;
 			copy.transform.position = position;
-			copy.transform.localScale = original.transform.localScale;
 			foreach (Component component in original.components) {
 				if (!(component is Transform)) {
 					copy.components.Add (component.CopyTo (copy));
@@ -137,8 +137,18 @@ namespace UnityEngine {
 	public class Transform : Component {
 		readonly List<Transform> children = new List<Transform> ();
 		Transform parentTransform;
+		Vector3 scale = new Vector3 (1, 1, 1);
 		public Vector3 position;
-		public Vector3 localScale = new Vector3 (1, 1, 1);
+
+		public Vector3 localScale {
+			get { return scale; }
+			set {
+				if (!scale.Equals (value)) {
+					scale = value;
+					Console.WriteLine (gameObject.name + " scales to " + value);
+				}
+			}
+		}
 
 		public Transform parent {
 			get { return parentTransform; }
@@ -188,7 +198,7 @@ namespace UnityEngine {
 
 		public override string ToString ()
 		{
-			return "(" + x + ", " + y + ", " + z + ")";
+			return string.Format (CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
 		}
 	}
 
