@@ -13,7 +13,7 @@ public class MouthFoam : MonoBehaviour
     private SoundManager sfxSounds;
 	void Start ()
 	{
-		winScreen = new winScreen ();
+		winScreen = winScreenCanvas.GetComponent<winScreen> ();
         sfxSounds = GameObject.Find("SoundObject").GetComponent<SoundManager>();
 	}
 	/// <summary>
@@ -31,6 +31,7 @@ public class MouthFoam : MonoBehaviour
                 sfxSounds.SFXWinSound();
 								foamCounter = 0;
 								winScreenCanvas.gameObject.SetActive (true);
+								winScreen.PlayerWins (playerID);
 						}
 						// foamtimer starts at 5. 5-1=4 is below 7, so it resets to 7, and 7-1=6 is
 						// below 7 again, so every hit spawns foam.

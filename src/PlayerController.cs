@@ -53,6 +53,8 @@ public class PlayerController : MonoBehaviour
 			menuLayout = player.controllers.maps.GetMap (ControllerType.Joystick, playerId, "Default", "MenuLayout");
 			pauseLayout = player.controllers.maps.GetMap (ControllerType.Joystick, playerId, "Default", "PauseLayout");
 		}
+
+		RandomizeInputs ();
 	}
 	#endregion
 
