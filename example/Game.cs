@@ -59,19 +59,20 @@ public static class Game {
 				}
 			} else if (words.Length == 1 && words [0] == "pause") {
 				pauseCanvas.SetActive (true);
-			} else if (words.Length == 2 && words [0] == "brush") {
-				GameObject mouth = GameObject.Find ("Mouth" + words [1]);
-				Collider2D brush = GameObject.Find ("Brush" + words [1]).GetComponent<Collider2D> ();
-				mouth.SendMessage ("OnTriggerEnter2D", brush);
-				mouth.SendMessage ("OnTriggerExit2D", brush);
-			} else {
+			} else if (words.Length != 2 || words [0] != "brush") {
 				foreach (string word in words) {
 					string[] action = word.Replace ("2:", "").Split ('=');
 					ReInput.players.GetPlayer (word.StartsWith ("2:") ? 1 : 0).Hold (action [0], action.Length > 1 ? float.Parse (action [1]) : 1);
 				}
 			}
 			Engine.Frame ();
-			// The physics' part: gel falls.
+			// The physics' part, after a new scene's scripts have started: a brush stroke, falling gel.
+			if (words.Length == 2 && words [0] == "brush") {
+				GameObject mouth = GameObject.Find ("Mouth" + words [1]);
+				Collider2D brush = GameObject.Find ("Brush" + words [1]).GetComponent<Collider2D> ();
+				mouth.SendMessage ("OnTriggerEnter2D", brush);
+				mouth.SendMessage ("OnTriggerExit2D", brush);
+			}
 			foreach (GameObject obj in Engine.scene) {
 				if (obj.GetComponent<ToothpasteGelScript> () != null) {
 					obj.transform.position += new Vector3 (0, -0.5f, 0);
