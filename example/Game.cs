@@ -50,6 +50,7 @@ public static class Game {
 		} else {
 			frames = 1;
 		}
+		bool brushing = words.Length == 2 && words [0] == "brush";
 		for (int frame = 0; frame < frames && !Engine.quit; frame++) {
 			if (words.Length == 3 && words [0] == "click") {
 				GameObject shown = GameObject.Find (words [1]);
@@ -59,7 +60,7 @@ public static class Game {
 				}
 			} else if (words.Length == 1 && words [0] == "pause") {
 				pauseCanvas.SetActive (true);
-			} else if (words.Length != 2 || words [0] != "brush") {
+			} else if (!brushing) {
 				foreach (string word in words) {
 					string[] action = word.Replace ("2:", "").Split ('=');
 					ReInput.players.GetPlayer (word.StartsWith ("2:") ? 1 : 0).Hold (action [0], action.Length > 1 ? float.Parse (action [1]) : 1);
@@ -67,7 +68,7 @@ public static class Game {
 			}
 			Engine.Frame ();
 			// The physics' part, after a new scene's scripts have started: a brush stroke, falling gel.
-			if (words.Length == 2 && words [0] == "brush") {
+			if (brushing) {
 				GameObject mouth = GameObject.Find ("Mouth" + words [1]);
 				Collider2D brush = GameObject.Find ("Brush" + words [1]).GetComponent<Collider2D> ();
 				mouth.SendMessage ("OnTriggerEnter2D", brush);

@@ -223,9 +223,9 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		static readonly Stopwatch clock = Stopwatch.StartNew ();
+		static readonly DateTime startup = Process.GetCurrentProcess ().StartTime;
 
-		public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
+		public static float realtimeSinceStartup { get { return (float)(DateTime.Now - startup).TotalSeconds; } }
 	}
 
 	public static class Debug {
