@@ -58,6 +58,16 @@ public class PlayerController : MonoBehaviour
 	}
 	#endregion
 
+	#region OnDestroy
+	void OnDestroy ()
+	{
+		// Stop listening, so an unloaded or reloaded scene leaves no handlers behind
+		ReInput.ControllerConnectedEvent -= OnControllerConnected;
+		ReInput.ControllerDisconnectedEvent -= OnControllerDisconnected;
+		ReInput.ControllerPreDisconnectEvent -= OnControllerPreDisconnect;
+	}
+	#endregion
+
 	#region Start
 	void Start ()
 	{

@@ -34,7 +34,7 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Destroy (GameObject obj)
 		{
-			obj.destroyed = true;
+			Engine.Unload (obj);
 			Engine.scene.Remove (obj);
 			Console.WriteLine (obj.name + " is destroyed");
 		}
@@ -313,11 +313,24 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Load (int sceneBuildIndex)
 		{
-			foreach (GameObject obj in scene) {
-				obj.destroyed = true;
+			foreach (GameObject obj in scene.ToArray ()) {
+				Unload (obj);
 			}
 			scene.Clear ();
 			builders [sceneBuildIndex] ();
+		}
+
+		/// <summary>
+		/// The object gets no more calls; OnDestroy for each component that had Awake.
+		/// </summary>
+		internal static void Unload (GameObject obj)
+		{
+			obj.destroyed = true;
+			foreach (Component component in obj.components.ToArray ()) {
+				if (component.awoken) {
+					Call (component, "OnDestroy", null);
+				}
+			}
 		}
 
 		/// <summary>

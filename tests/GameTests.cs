@@ -228,6 +228,8 @@ public class GameTests {
 		Run ("32 brush 1", "click WinScreen StartButton");
 		Assert.False (Shown ("WinScreen"));
 		Assert.Equal (2, Lines ("Scene 1 loads"));
+		ReInput.Connect (2, "Joystick 3");
+		Assert.Equal (2, Lines ("Name = Joystick 3"));
 	}
 
 	[Fact]
