@@ -155,7 +155,7 @@ public static class Game {
 			marker.localScale = new Vector3 (0.25f, 0.25f, 1);
 		}
 		GameObject odometer = new GameObject ("Odometer");
-		odometer.AddComponent<Animator> ().runtimeAnimatorController = new RuntimeAnimatorController ();
+		odometer.AddComponent<Animator> ();
 		odometer.AddComponent<Odometer> ();
 	}
 

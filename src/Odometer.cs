@@ -15,8 +15,6 @@ public class Odometer : MonoBehaviour {
 
 		player = ReInput.players.GetPlayer(0);
 
-		RuntimeAnimatorController animatorController = _animator.runtimeAnimatorController;
-
 
 		// Held still until ButtonAction1.
 		_animator.Stop ();

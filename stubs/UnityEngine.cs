@@ -243,12 +243,8 @@ namespace UnityEngine {
 		}
 	}
 
-	public class RuntimeAnimatorController : Object {
-	}
-
 	public class Animator : Component {
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool> ();
-		public RuntimeAnimatorController runtimeAnimatorController;
 		public bool playing = true;
 		public string state;
 		public float normalizedTime;
