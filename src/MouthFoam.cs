@@ -38,7 +38,7 @@ public class MouthFoam : MonoBehaviour
 						foamtimer = foamtimer - 1;
 						if (foamtimer < 7) {
 								foamtimer = 7;
-								GameObject foam = Instantiate (foamprefab, mouth.transform.position, Quaternion.identity) as GameObject;
+								GameObject foam = Instantiate (foamprefab, mouth.transform.position, Quaternion.identity);
 								foam.transform.parent = mouth.transform;
 								// Scatters foam within ±0.35 in x and ±0.1 in y of the mouth.
 								foam.transform.position += new Vector3 (Random.Range (-0.35f, 0.35f), Random.Range (-0.1f, 0.1f), 0.0f);
