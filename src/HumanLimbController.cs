@@ -67,7 +67,7 @@ public class HumanLimbController : MonoBehaviour
 		// Sized to match playerInput so both arrays share indices. Every entry starts at Off (0).
 		inputStatus = new int[playerInput.Length];
 		for (int i = 0; i < inputStatus.Length; i++) {
-			inputStatus [i] = 0;
+			inputStatus [i] = (int)InputStatusOptions.InputStatusOptionOff;
 		}
 
 		sfxSounds = GameObject.Find ("SoundObject").GetComponent<SoundManager> ();

@@ -57,7 +57,7 @@ public class ML_LimbTest : MonoBehaviour
 		// One status per input index, and all start Off.
 		inputStatus = new int[playerInput.Length];
 		for (int i = 0; i < inputStatus.Length; i++) {
-			inputStatus [i] = 0;
+			inputStatus [i] = (int)InputStatusOptions.InputStatusOptionOff;
 		}
 	}
 	
